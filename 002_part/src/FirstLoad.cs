@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FirstLoad : MonoBehaviour {
+
+	/// <summary>
+	/// Empty; the component does no work on load.
+	/// </summary>
+	void Awake()
+	{
+	}
+}

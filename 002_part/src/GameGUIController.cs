@@ -1,0 +1,34 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public partial class GameGUIController : GUIController
+{
+	public GameObject bubbleGroup;
+	/// <summary>
+	/// Speech bubble text set by Baby to the chosen character's name.
+	/// </summary>
+	public TextMesh bubbleText;
+	public Animation bubbleAnimation;
+	public TextMesh numCaughtImmigrantsText;
+	private Animation numCaughtImmigrantsAnimation;
+	private List<Renderer> immigrantCountFXRenderers;
+	public GameObject immigrantCountFXPrefab;
+	public int initialFXCount;
+	public Material positiveCountMaterial;
+	public Material negativeCountMaterial;
+	/// <summary>
+	/// Query used to find free count-effect renderers for reuse.
+	/// </summary>
+	private IEnumerable<Renderer> freeRendererQuery;
+	public GameObject pauseMenu;
+	public GameObject carFlipMenu;
+	public float menuMoveTime;
+	public GameObject bottomHUD;
+	public Transform pauseParentT;
+
+	/// <summary>
+	/// Single live instance, read by Baby and CarUtil.
+	/// </summary>
+	public static GameGUIController singleton;
+}
