@@ -59,4 +59,10 @@ public partial class TransformZCompare : Comparer<Vector3>
 	public TransformZCompare ()
 	{
 	}
+
+	// Orders by z.
+	public override int Compare(Vector3 a, Vector3 b)
+	{
+		return a.z.CompareTo(b.z);
+	}
 }

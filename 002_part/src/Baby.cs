@@ -13,6 +13,15 @@ public class Baby : Immigrant {
 
 	private static AudioSource babyCatchAudioSource;
 	
+	protected override void Start()
+	{
+		base.Start();
+		ChooseBabyMat();
+		SnuggleSwitchHandler();
+		GameData.SnuggleSwitchEvent += SnuggleSwitchHandler;
+		GameController.singleton.GameEndEvent += EndGameHandler;
+	}
+	
 	/// <summary>
 	/// Entering edit mode parks the baby: no gravity and counted as in cargo so collisions are
 	/// ignored.
@@ -66,6 +75,7 @@ public class Baby : Immigrant {
 	void OnDestroy()
 	{
 		GameController.singleton.GameEndEvent -= new GameController.GameEndHandler(EndGameHandler);
+		GameData.SnuggleSwitchEvent -= SnuggleSwitchHandler;
 
 		if(alive)
 		{

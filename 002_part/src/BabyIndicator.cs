@@ -97,15 +97,14 @@ public class BabyIndicator : MonoBehaviour
 		bi.transform.position = hudCamera.ViewportToWorldPoint(viewportPoint);
 		Quaternion rotQuat = Quaternion.LookRotation(mainCam.transform.position - transform.position, mainCam.transform.up);
 		Vector3 rot = rotQuat.eulerAngles;
-		// x and y are zeroed before z is copied from y, so z ends up 0 and the rotation is always
-		// identity.
+		// Only the turn about y is kept, applied as a roll about z.
+		rot.z = rot.y;
 		rot.x = 0f;
 		rot.y = 0f;
-		rot.z = rot.y;
 		bi.transform.rotation = Quaternion.Euler(rot);
 		
-		// A positive viewport z means the point lies in front of the main camera despite the name.
-		bool behindMe = viewportPoint.z > 0f ? true : false;
+		// A negative viewport z means the point lies behind the main camera.
+		bool behindMe = viewportPoint.z < 0f ? true : false;
 		
 		if(behindMe)
 		{

@@ -302,6 +302,12 @@ public partial class BoxColliderCreator : MonoBehaviour
 		}
 	}
 	
+	// Grows the collider by expandValue in x and y.
+	void ExpandCollider(BoxCollider collider)
+	{
+		collider.size = new Vector3(collider.size.x + expandValue, collider.size.y + expandValue, collider.size.z);
+	}
+	
 	void ExpandColliders(bool doCeiling)
 	{
 		if( doCeiling )

@@ -85,6 +85,12 @@ public class CarUtil : MonoBehaviour {
 		}
 	}
 	
+	// Index in carMats of the car's current material.
+	public int GetCarMatNum()
+	{
+		return System.Array.IndexOf(carMats, carRenderer.sharedMaterial);
+	}
+	
 	private void UpdateCarRect()
 	{
 		// Worked sizes for a 1000 by 600 screen: x -500, y 120, width 50, height 5.

@@ -1,4 +1,5 @@
 using System.IO;
+using UnityEngine;
 
 public static class Extensions
 {
@@ -7,5 +8,17 @@ public static class Extensions
 	/// </summary>
 	public static void CopyTo(this DirectoryInfo source, DirectoryInfo target)
 	{
+	}
+
+	// Sets the x of the position, keeping y and z.
+	public static void SetX(this Transform t, float x)
+	{
+		t.position = new Vector3(x, t.position.y, t.position.z);
+	}
+
+	// Sets the y of the position, keeping x and z.
+	public static void SetY(this Transform t, float y)
+	{
+		t.position = new Vector3(t.position.x, y, t.position.z);
 	}
 }

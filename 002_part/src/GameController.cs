@@ -51,4 +51,42 @@ public partial class GameController : MenuController
 	public event GameEndHandler GameEndEvent;
 
 	public delegate void GameEndHandler();
+
+	public GameSettings gameSettings = new GameSettings();
+	// Materials of the immigrant sheets, set in the scene.
+	public Material[] immigrantMats;
+
+	public const string SNUGGLE_CONTROLLER_NAME = "SnuggleController";
+	public const string CMD_RESTART = "restart";
+
+	void Awake()
+	{
+		singleton = this;
+	}
+
+	public override void DoButtonAction(string action)
+	{
+		// Restart reloads the game level.
+		if(action == CMD_RESTART)
+			Application.LoadLevel(LevelNames.game);
+	}
+
+	public void ShowDeathMenu()
+	{
+		GameGUIController.singleton.carFlipMenu.SetActive(true);
+	}
+
+	// Adds to the player's saved points.
+	public static void AddToPlayerPoints(int points)
+	{
+		PlayerPrefs.SetInt(PrefKeys.playerPoints, PlayerPrefs.GetInt(PrefKeys.playerPoints) + points);
+	}
+
+	// Ends the game: raises GameEndEvent, then EventsAndDelegates.EndGameEvent, its other name.
+	public void EndGame()
+	{
+		if(GameEndEvent != null)
+			GameEndEvent();
+		EventsAndDelegates.RaiseEndGame();
+	}
 }

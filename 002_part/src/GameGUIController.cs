@@ -31,4 +31,26 @@ public partial class GameGUIController : GUIController
 	/// Single live instance, read by Baby and CarUtil.
 	/// </summary>
 	public static GameGUIController singleton;
+	// The HUD horn that JiggleHorn shakes.
+	public Transform hornT;
+
+	void Awake()
+	{
+		singleton = this;
+	}
+
+	// Jiggles the HUD horn over a few frames, then puts it back.
+	public IEnumerator JiggleHorn()
+	{
+		// A HUD without a horn has nothing to jiggle.
+		if(hornT == null)
+			yield break;
+		Vector3 scale = hornT.localScale;
+		for(int i = 0; i < 6; i++)
+		{
+			hornT.localScale = scale * (i % 2 == 0 ? 1.2f : 0.9f);
+			yield return null;
+		}
+		hornT.localScale = scale;
+	}
 }

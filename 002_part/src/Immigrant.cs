@@ -26,12 +26,16 @@ public class Immigrant : MonoBehaviour {
 	private static float activeSpringForce;
 	private static float activeSpringDampening;
 	
+	// Raised by Die for every immigrant that dies.
+	public delegate void NewImmigrantDiedHandler(Immigrant immigrant);
+	public static event NewImmigrantDiedHandler NewImmigrantDiedEvent;
+	
 	void Awake(){
 		rb = GetComponent<Rigidbody>();
 		t = transform;
 	}
 	
-	void Start(){
+	protected virtual void Start(){
 		// stop the sound for all immigrants in the scene
 		if(audio)
 		{
@@ -158,6 +162,9 @@ public class Immigrant : MonoBehaviour {
 
 		if(immigrantManager != null)
 			immigrantManager.PlayRandomScreamClip(this);
+
+		if(NewImmigrantDiedEvent != null)
+			NewImmigrantDiedEvent(this);
 	}
 
 	public void ToggleInCargoPhysics(bool inCargo)

@@ -94,9 +94,8 @@ public class ImmigrantManager : MonoBehaviour
 	{
 		if(GameData.showDLCcontent)
 		{
-			// These fields are only ever set by this line, so the DLC branch assigns null.
-			screamClips = screamClipsSnuggle;
-			babyScreamClips = babyScreamClipsSnuggle;
+			screamClips = animalSounds.screamClipsSnuggle;
+			babyScreamClips = animalSounds.babyScreamClipsSnuggle;
 		}else
 		{
 			screamClips = immigrantSounds.screamClips;
@@ -270,6 +269,12 @@ public class ImmigrantManager : MonoBehaviour
 				babyScreamSequence = new ElementSequence<AudioClip>(babyScreamClips);
 			}
 		}
+	}
+	
+	// The immigrant's renderer takes the shared parent material.
+	private void ChangeMat(Material mat, Transform t)
+	{
+		t.renderer.sharedMaterial = mat;
 	}
 	
 	public void RegisterImmigrant(Immigrant immigrant)

@@ -31,7 +31,7 @@ public partial class JCar : MonoBehaviour {
     public float wheelWeight = 0f;
 
     // Wheels
-    public JWheelType wheelDrive = JWheelType.RWD;
+    public JWheelType wheelDrive = JWheelType.Back;
     public float idleRPM = 110f;
     public float fwdStiffnessFront = 0.2f;
     public float fwdStiffnessBack = 0.2f;
@@ -106,6 +106,12 @@ public partial class JCar : MonoBehaviour {
     }
 
 	
+    // Motor torque on the wheels that wheelDrive drives, none on the others.
+    private void setWheelData(WheelData w, float force, float accel)
+    {
+        w.col.motorTorque = (wheelDrive & w.wheeltype) != 0 ? force : 0f;
+    }
+
     public void ResetWheels()
     {
 		// Kinematic while the wheels are moved so physics does not fight the change, then woken.
@@ -124,7 +130,7 @@ public partial class JCar : MonoBehaviour {
 		// before ResetWheels.
 		wheels [0].transform = wheelFR;
 		wheels [1].transform = wheelBR;
-		wheels[0].wheeltype = JWheelType.FWD;
-		wheels[1].wheeltype = JWheelType.RWD;
+		wheels[0].wheeltype = JWheelType.Front;
+		wheels[1].wheeltype = JWheelType.Back;
     }
 }

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Every field except defaultLayer stays 0, the default layer, until assigned.
 /// </summary>
@@ -16,4 +18,21 @@ public class Layers
 	public static int hudLayer;
 	public static int fadePlaneLayer;
 	public static int defaultLayer = 0;
+
+	// Each layer by its name in the project's layer settings (ProjectSettings/TagManager.asset).
+	static Layers()
+	{
+		cargoTriggerLayer = LayerMask.NameToLayer("CargoTrigger");
+		carLayer = LayerMask.NameToLayer("Car");
+		groundLayer = LayerMask.NameToLayer("Ground");
+		ceilingLayer = LayerMask.NameToLayer("Ceiling");
+		immigrantLayer = LayerMask.NameToLayer("Immigrant");
+		noCollisionLayer = LayerMask.NameToLayer("NoCollision");
+		obstacleLayer = LayerMask.NameToLayer("Obstacle");
+		TNTLayer = LayerMask.NameToLayer("TNT");
+		wheelLayer = LayerMask.NameToLayer("Wheel");
+		levelListLayer = LayerMask.NameToLayer("LevelList");
+		hudLayer = LayerMask.NameToLayer("HUD");
+		fadePlaneLayer = LayerMask.NameToLayer("FadePlane");
+	}
 }

@@ -17,7 +17,7 @@ public class LightFlicker : MonoBehaviour {
         // whether or not Flicker runs.
         if( Time.time > startTime + timeBetweenFlickers )
         {
-            if( Random.Range(0, chance) == chance )
+            if( Random.Range(0, chance) == 0 )
             {
                 Flicker();
             }

@@ -59,6 +59,8 @@ public class MainMenu : MenuController
 	
 	public override void DoButtonAction(string action)
 	{
+		// Calls the menu method that the action names, e.g. "ToggleMusic".
+		SendMessage(action);
 	}
 
 	public void ResetGame()

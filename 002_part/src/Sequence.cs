@@ -7,4 +7,44 @@ public class Sequence
 	private int length;
 	private int current;
 	private int last;
+
+	// Hands out the indices 0 to length-1 in shuffled rounds.
+	public Sequence(int length)
+	{
+		this.length = length;
+		current = length;
+		last = -1;
+		sequence = new int[length];
+		for(int i = 0; i < length; i++)
+			sequence[i] = i;
+	}
+
+	public int GetNext()
+	{
+		return Next(sequence, length, ref current, ref last);
+	}
+
+	// The next entry of sequence. A used-up round is reshuffled (Fisher-Yates), and the first of
+	// the new round is never the last of the round before.
+	internal static int Next(int[] sequence, int length, ref int current, ref int last)
+	{
+		if(current >= length)
+		{
+			for(int i = length - 1; i > 0; i--)
+			{
+				int j = UnityEngine.Random.Range(0, i + 1);
+				int swap = sequence[i];
+				sequence[i] = sequence[j];
+				sequence[j] = swap;
+			}
+			if(length > 1 && sequence[0] == last)
+			{
+				sequence[0] = sequence[length - 1];
+				sequence[length - 1] = last;
+			}
+			current = 0;
+		}
+		last = sequence[current++];
+		return last;
+	}
 }

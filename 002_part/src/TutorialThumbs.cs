@@ -32,4 +32,12 @@ public class TutorialThumbs : MonoBehaviour
 	}
 	
 	#endregion
+	
+	// Mirrors this object on x.
+	private void Flip()
+	{
+		Vector3 scale = transform.localScale;
+		scale.x = -scale.x;
+		transform.localScale = scale;
+	}
 }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Snuggle
+{
+	// Changes the menu backdrop.
+	public class BackdropChooser : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,5 @@
+public class Connectivity
+{
+	// Whether the game may go online.
+	public static bool connectToInternet = true;
+}

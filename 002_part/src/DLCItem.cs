@@ -1,0 +1,5 @@
+// An item of the DLC store.
+public class DLCItem
+{
+	public string name;
+}

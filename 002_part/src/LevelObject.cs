@@ -1,0 +1,5 @@
+// A level of the level list.
+public class LevelObject
+{
+	public string name;
+}

@@ -1,0 +1,7 @@
+public class OptionsBase
+{
+	public static class Flags
+	{
+		public static bool BunnyMode;
+	}
+}

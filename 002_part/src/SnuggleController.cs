@@ -1,0 +1,4 @@
+// The GUI of the Snuggle options.
+public class SnuggleController : GUIController
+{
+}
