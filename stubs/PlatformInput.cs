@@ -2,45 +2,38 @@
 // it keeps the handlers registered with it; no platform events come here.
 using System.Collections.Generic;
 
-public class GameStateManager
+public class HandlerRegistry<T>
 {
-	static GameStateManager instance = new GameStateManager();
-	public List<System.Action<bool>> handlers = new List<System.Action<bool>>();
+	public List<T> handlers = new List<T>();
 
-	public static GameStateManager GetInstance()
-	{
-		return instance;
-	}
-
-	public void AddHandlers(bool inUse, System.Action<bool> listener)
+	public void AddHandlers(bool inUse, T listener)
 	{
 		handlers.Add(listener);
 	}
 
-	public void RemoveHandlers(bool inUse, System.Action<bool> listener)
+	public void RemoveHandlers(bool inUse, T listener)
 	{
 		handlers.Remove(listener);
 	}
 }
 
-public class ControllerInputManager
+public class GameStateManager : HandlerRegistry<System.Action<bool>>
+{
+	static GameStateManager instance = new GameStateManager();
+
+	public static GameStateManager GetInstance()
+	{
+		return instance;
+	}
+}
+
+public class ControllerInputManager : HandlerRegistry<System.Action<string>>
 {
 	static ControllerInputManager instance = new ControllerInputManager();
-	public List<System.Action<string>> handlers = new List<System.Action<string>>();
 
 	public static ControllerInputManager GetInstance()
 	{
 		return instance;
-	}
-
-	public void AddHandlers(bool inUse, System.Action<string> listener)
-	{
-		handlers.Add(listener);
-	}
-
-	public void RemoveHandlers(bool inUse, System.Action<string> listener)
-	{
-		handlers.Remove(listener);
 	}
 }
 
