@@ -145,35 +145,31 @@ namespace UnityEngine
 		{
 			if(!obj) return;
 			GameObject go = obj as GameObject;
+			Component[] parts = go != null ? go.components.ToArray() : obj is Component ? new Component[] { (Component)obj } : new Component[0];
 			if(go != null)
-			{
 				foreach(Transform child in go.transform)
 					DestroyNow(child.gameObject);
-				foreach(Component c in go.components.ToArray())
-					Remove(c);
-				go.destroyed = true;
+			// Every part hears OnDestroy while the others are still there, as in Unity.
+			foreach(Component c in parts)
+			{
+				if(c.awoken && Runs(c) && Enabled(c))
+					Call(c, "OnDisable", null);
+				StopCoroutines(c as MonoBehaviour);
+				CancelInvoke(c as MonoBehaviour);
+				if(c.awoken)
+					Call(c, "OnDestroy", null);
+			}
+			foreach(Component c in parts)
+				c.destroyed = true;
+			obj.destroyed = true;
+			if(go == null && parts.Length > 0)
+				parts[0].go.components.Remove(parts[0]);
+			if(go != null)
+			{
 				if(go.transform.parent != null)
 					go.transform.parent.children.Remove(go.transform);
 				objects.Remove(go);
-			}else if(obj is Component)
-			{
-				Remove((Component)obj);
-				((Component)obj).go.components.Remove((Component)obj);
-			}else
-				obj.destroyed = true;
-		}
-
-		static void Remove(Component c)
-		{
-			if(c.destroyed) return;
-			if(c.awoken && Runs(c) && Enabled(c))
-				Call(c, "OnDisable", null);
-			StopCoroutines(c as MonoBehaviour);
-			CancelInvoke(c as MonoBehaviour);
-			bool awoken = c.awoken;
-			c.destroyed = true;
-			if(awoken)
-				Call(c, "OnDestroy", null);
+			}
 		}
 
 		// A copy of the object, its children and components; references to the original's own
