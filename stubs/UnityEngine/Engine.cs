@@ -162,9 +162,9 @@ namespace UnityEngine
 			foreach(Component c in parts)
 				c.destroyed = true;
 			obj.destroyed = true;
-			if(go == null && parts.Length > 0)
+			if(obj is Component)
 				parts[0].go.components.Remove(parts[0]);
-			if(go != null)
+			if(obj is GameObject)
 			{
 				if(go.transform.parent != null)
 					go.transform.parent.children.Remove(go.transform);
