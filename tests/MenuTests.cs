@@ -88,11 +88,13 @@ public class MenuTests : GameTest
 		Assert.True(loading.activeSelf);
 		Assert.Equal(0, loads);
 		menu.GoToScreen("MainScreen");
+		Player.Step();
 		Assert.Equal(1, loads);
 		Assert.False(game);
 		Assert.NotEqual(game, GameController.singleton);
 		Assert.False(menu.RestartGame);
 		menu.GoToScreen("MainScreen");
+		Player.Step();
 		Assert.Equal(1, loads);
 	}
 

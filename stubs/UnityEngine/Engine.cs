@@ -387,6 +387,7 @@ namespace UnityEngine
 		}
 
 		internal static float fixedTime;
+		internal static string sceneToLoad;
 
 		internal static void Step(float dt)
 		{
@@ -421,6 +422,12 @@ namespace UnityEngine
 					DestroyNow(d.Key);
 				}
 			Input.keys.Clear();
+			if(sceneToLoad != null)
+			{
+				string scene = sceneToLoad;
+				sceneToLoad = null;
+				Player.LoadScene(scene);
+			}
 		}
 	}
 

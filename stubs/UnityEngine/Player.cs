@@ -80,6 +80,7 @@ namespace UnityEngine
 			Engine.invokes.Clear();
 			Engine.doomed.Clear();
 			Engine.frame = 0;
+			Engine.sceneToLoad = null;
 			Engine.fixedTime = 0f;
 			Time.time = 0f;
 			Time.deltaTime = 0f;
@@ -107,7 +108,8 @@ namespace UnityEngine
 			}
 		}
 
-		public static void LoadLevel(string name) { Player.LoadScene(name); }
+		// As in Unity, the level is loaded at the end of the frame.
+		public static void LoadLevel(string name) { Engine.sceneToLoad = name; }
 	}
 
 	// Kept in memory and saved to a file under persistentDataPath.
