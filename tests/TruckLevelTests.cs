@@ -33,4 +33,89 @@ public class TruckLevelTests : GameTest
 		Baby spare = System.Array.Find(babies, b => !born.Contains(b));
 		Assert.Equal(new Vector3(6000f, 6000f, 6000f), spare.transform.position);
 	}
+
+	[Fact]
+	public void J5_TheCargoListsFreezesAndReleasesImmigrants()
+	{
+		// Babies of earlier scenes stay subscribed (Baby.OnDestroy hides Immigrant's), so start clean.
+		typeof(LevelEditorController).GetField("LevelEditorModeEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		TruckScene s = TruckScene.Load();
+		Immigrant a = s.immigrants[0], b = s.immigrants[1];
+		Player.Run(0.5f);
+		TruckScene.Enter(s.cargo, a);
+		TruckScene.Enter(s.cargo, b);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, a.rb.constraints);
+		a.isInCargo = true;
+		TruckScene.Exit(s.cargo, a);
+		Assert.False(a.isInCargo);
+		Assert.Equal(0.5f, a.timeLeftCargo, 3);
+
+		b.rb.useGravity = false;
+		b.isInCargo = true;
+		LevelEditorController.SetLevelEditorMode(true);
+		LevelEditorController.SetLevelEditorMode(false);
+		Assert.True(b.rb.useGravity);
+		Assert.False(b.isInCargo);
+		TruckScene.Exit(s.cargo, b);
+		Assert.Equal(0f, b.timeLeftCargo);
+	}
+
+	[Fact]
+	public void J5_AnUnlistedImmigrantLeavingIsIgnored()
+	{
+		TruckScene s = TruckScene.Load();
+		Immigrant a = s.immigrants[0], b = s.immigrants[1];
+		TruckScene.Enter(s.cargo, a);
+		Player.Run(0.5f);
+		TruckScene.Exit(s.cargo, a);
+		Player.Run(0.5f);
+		a.isInCargo = b.isInCargo = true;
+		TruckScene.Exit(s.cargo, a);
+		TruckScene.Exit(s.cargo, b);
+		Assert.Equal(0.5f, a.timeLeftCargo, 3);
+		Assert.Equal(0f, b.timeLeftCargo);
+		Assert.True(a.isInCargo && b.isInCargo);
+	}
+
+	[Fact]
+	public void J6_AHitRaisesTheFlagAndFireworksAddToTheSavedPoints()
+	{
+		TruckScene s = TruckScene.Load();
+		PlayerPrefs.SetInt(PrefKeys.playerPoints, 1000);
+		Player.Step();
+		s.truck.transform.position = new Vector3(200f, 50f, 0f);
+		TruckScene.Enter(s.flag, s.truck.transform);
+		Assert.Equal(50f, s.flag.flagT.position.y);
+		Assert.Equal(1, s.flag.fireworkSpawner.transform.childCount);
+		Assert.InRange(PlayerPrefs.GetInt(PrefKeys.playerPoints), 1100, 1250);
+		Player.Run(30f);
+		int points = PlayerPrefs.GetInt(PrefKeys.playerPoints) - 1000;
+		Assert.InRange(points, 400, 2250);
+		Assert.Equal(0, points % 50);
+	}
+
+	[Fact]
+	public void J6_TheFlagNeverLowersKeepsItsFloorAndFiresOnlyHighAndNotAtTrigger8()
+	{
+		TruckScene s = TruckScene.Load();
+		Player.Step();
+		Level.min_flag_height = 60;
+		try
+		{
+			float[] hits = { 20f, 60f, 45f, 80f, 90f };
+			float[] flagYs = { 34f, 60f, 60f, 80f, 90f };
+			for(int i = 0; i < hits.Length; i++)
+			{
+				s.level.h_trigger = i == 3 ? 8f : 0f;
+				s.truck.transform.position = new Vector3(200f, hits[i], 0f);
+				TruckScene.Enter(s.flag, s.truck.transform);
+				Assert.Equal(flagYs[i], s.flag.flagT.position.y, 3);
+				Assert.Equal(i == 4, PlayerPrefs.GetInt(PrefKeys.playerPoints) > 0);
+			}
+		}
+		finally
+		{
+			Level.min_flag_height = 0;
+		}
+	}
 }
