@@ -118,4 +118,105 @@ public class TruckLevelTests : GameTest
 			Level.min_flag_height = 0;
 		}
 	}
+
+	[Fact]
+	public void J7_HeldContactShowsTheCarFlipMenu()
+	{
+		TruckScene s = TruckScene.Load();
+		Collider ground = new GameObject("Ground").AddComponent<BoxCollider>();
+		for(int i = 0; i < 105; i++)
+		{
+			if(i == 99)
+				Assert.False(s.gui.carFlipMenu.activeSelf);
+			Player.Step();
+			s.flip.SendMessage("OnTriggerStay", ground);
+		}
+		Assert.True(s.gui.carFlipMenu.activeSelf);
+	}
+
+	[Fact]
+	public void J7_AnExitResetsTheFlipTimer()
+	{
+		TruckScene s = TruckScene.Load();
+		Collider ground = new GameObject("Ground").AddComponent<BoxCollider>();
+		for(int i = 0; i < 190; i++)
+		{
+			Player.Step();
+			s.flip.SendMessage(i == 95 ? "OnTriggerExit" : "OnTriggerStay", ground);
+		}
+		Assert.False(s.gui.carFlipMenu.activeSelf);
+	}
+
+	[Fact]
+	public void J8_TheCountdownBeepsShowsTheNumbersAndGoThenStartsTheTimer()
+	{
+		TruckScene s = TruckScene.Load();
+		Player.Step();
+		AudioSource beep = s.countdown.audio;
+		List<string> seen = new List<string>();
+		s.countdown.StartCountdown();
+		for(int i = 0; i < 150; i++)
+		{
+			Transform shown = s.countdown.transform.GetChild(s.countdown.transform.childCount - 1);
+			if(beep.playCount > seen.Count)
+				seen.Add(Time.time.ToString("F2") + " " + beep.lastPlayed.name + " " + beep.lastPitch + " " + shown.name + " " + s.timer.running);
+			Player.Step();
+		}
+		Assert.Equal(new[] { "0.02 beep1 2 3(Clone) False", "0.78 beep1 3 2(Clone) False", "1.54 beep1 4 1(Clone) False", "2.30 beep2 1 Go(Clone) True" }, seen);
+		Assert.Equal(0.72f, s.timer.seconds, 2);
+	}
+
+	[Fact]
+	public void J9_TheHornPlaysAndJigglesAndTheSkinsChange()
+	{
+		TruckScene s = TruckScene.Load();
+		Player.Step();
+		s.car.PlayHorn();
+		Assert.Equal(s.car.carHornSound, s.truck.audio.lastPlayed);
+		Assert.NotEqual(Vector3.one, s.gui.hornT.localScale);
+		Player.Run(0.2f);
+		Assert.Equal(Vector3.one, s.gui.hornT.localScale);
+
+		s.car.SetNextCarMat();
+		Assert.Equal(1, s.car.GetCarMatNum());
+		Assert.False(s.car.rainbowTrail.enabled);
+		s.car.SetCarMat(3);
+		Assert.Equal(s.skins[3], s.truck.renderer.sharedMaterial);
+		Assert.True(s.car.rainbowTrail.enabled);
+		Assert.Equal(new Color(1f, 0.7f, 1f), s.car.rainbowTrail.material.color);
+	}
+
+	[Fact]
+	public void J9_TheHornWaitsTwoTenthsAndTheSkinsDoNotWrap()
+	{
+		TruckScene s = TruckScene.Load();
+		Player.Step();
+		s.car.PlayHorn();
+		Player.Run(0.1f);
+		s.car.PlayHorn();
+		Assert.Equal(1, s.truck.audio.playCount);
+		Player.Run(0.12f);
+		s.car.PlayHorn();
+		Assert.Equal(2, s.truck.audio.playCount);
+
+		s.car.SetCarMat(2);
+		s.car.SetNextCarMat();
+		Assert.True(s.car.rainbowTrail.enabled);
+		s.car.SetNextCarMat();
+		Assert.Equal(3, s.car.GetCarMatNum());
+	}
+
+	[Fact]
+	public void J10_EndingTheGameRaisesGameEndEventAndEndGameEvent()
+	{
+		TruckScene s = TruckScene.Load();
+		Player.Step();
+		List<string> raised = new List<string>();
+		GameController.GameEndHandler end = () => raised.Add("EndGameEvent");
+		s.game.GameEndEvent += () => raised.Add("GameEndEvent");
+		EventsAndDelegates.EndGameEvent += end;
+		s.game.EndGame();
+		EventsAndDelegates.EndGameEvent -= end;
+		Assert.Equal(new[] { "GameEndEvent", "EndGameEvent" }, raised);
+	}
 }
