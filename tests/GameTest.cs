@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +19,11 @@ public abstract class GameTest : IDisposable
 	{
 		Player.Reset();
 		GameData.showDLCcontent = false;
+		// As in a fresh program, the game's static events hold no handlers.
+		foreach(Type type in typeof(GameController).Assembly.GetTypes())
+			foreach(FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+				if(typeof(Delegate).IsAssignableFrom(field.FieldType) && !type.IsGenericTypeDefinition)
+					field.SetValue(null, null);
 	}
 
 	public void Dispose()

@@ -38,7 +38,6 @@ public class TruckLevelTests : GameTest
 	public void J5_TheCargoListsFreezesAndReleasesImmigrants()
 	{
 		// Babies of earlier scenes stay subscribed (Baby.OnDestroy hides Immigrant's), so start clean.
-		typeof(LevelEditorController).GetField("LevelEditorModeEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		TruckScene s = TruckScene.Load();
 		Immigrant a = s.immigrants[0], b = s.immigrants[1];
 		Player.Run(0.5f);
