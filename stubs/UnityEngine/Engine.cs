@@ -149,8 +149,12 @@ namespace UnityEngine
 			{
 				foreach(Transform child in go.transform)
 					DestroyNow(child.gameObject);
-				foreach(Component c in go.components.ToArray())
-					Remove(c);
+				// Each OnDestroy runs while the object's other components are still there, as in Unity.
+				Component[] all = go.components.ToArray();
+				foreach(Component c in all)
+					Remove(c, true);
+				foreach(Component c in all)
+					c.destroyed = true;
 				go.destroyed = true;
 				if(go.transform.parent != null)
 					go.transform.parent.children.Remove(go.transform);
@@ -163,7 +167,7 @@ namespace UnityEngine
 				obj.destroyed = true;
 		}
 
-		static void Remove(Component c)
+		static void Remove(Component c, bool keep = false)
 		{
 			if(c.destroyed) return;
 			if(c.awoken && Runs(c) && Enabled(c))
@@ -171,7 +175,7 @@ namespace UnityEngine
 			StopCoroutines(c as MonoBehaviour);
 			CancelInvoke(c as MonoBehaviour);
 			bool awoken = c.awoken;
-			c.destroyed = true;
+			c.destroyed = !keep;
 			if(awoken)
 				Call(c, "OnDestroy", null);
 		}
