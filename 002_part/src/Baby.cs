@@ -76,6 +76,8 @@ public class Baby : Immigrant {
 	{
 		GameController.singleton.GameEndEvent -= new GameController.GameEndHandler(EndGameHandler);
 		GameData.SnuggleSwitchEvent -= SnuggleSwitchHandler;
+		// This OnDestroy hides Immigrant's, so it also drops the edit-mode handler that base.Start added.
+		LevelEditorController.LevelEditorModeEvent -= HandleLevelEditorModeChanged;
 
 		if(alive)
 		{
