@@ -20,8 +20,9 @@ public static class Program
 		Debug.Log("== Driving to the flag");
 		Rigidbody rb = s.truck.rigidbody;
 		rb.velocity = new Vector3(25f, 0f, 0f);
-		Debug.Log("Immigrant2 walks toward the truck");
+		Debug.Log("Immigrant2 tumbles toward the truck; the others stand still (still for over 10 s, they die)");
 		s.immigrants[2].rb.velocity = new Vector3(-1f, 0f, 0f);
+		s.immigrants[2].rb.angularVelocity = new Vector3(0f, 0f, 1f);
 		bool entered = false, left = false, hit = false;
 		while(s.truck.transform.position.x < s.level.flag_root_position.x)
 		{
