@@ -226,7 +226,7 @@ namespace UnityEngine
 			return copy;
 		}
 
-		// Engine components keep all their state; scripts keep what Unity serializes.
+		// Engine components keep all their state; scripts keep their public fields, as Unity serializes.
 		static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
 		{
 			bool engine = from.GetType().Namespace == "UnityEngine";
@@ -234,7 +234,7 @@ namespace UnityEngine
 				foreach(FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if(f.DeclaringType == typeof(Component) || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
-					if(!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if(!engine && !f.IsPublic) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 		}
@@ -442,7 +442,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.WriteLine(message); }
 	}
 }

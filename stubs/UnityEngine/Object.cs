@@ -127,18 +127,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public T GetComponentInChildren<T>() where T : class
-		{
-			T own = GetComponent<T>();
-			if(own != null) return own;
-			foreach(Transform child in transform)
-			{
-				T found = child.gameObject.GetComponentInChildren<T>();
-				if(found != null) return found;
-			}
-			return null;
-		}
-
 		// Calls the named method on every component that has one, as Unity does.
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value)
@@ -187,7 +175,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T[] GetComponents<T>() where T : class { return go.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() where T : class { return go.GetComponentInChildren<T>(); }
 		public void SendMessage(string methodName) { go.SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public Renderer renderer { get { return go.renderer; } }
@@ -217,11 +204,8 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Invoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Engine.CancelInvoke(this); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -299,19 +283,9 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
 
-		public Transform Find(string n)
-		{
-			foreach(Transform c in children)
-				if(c.name == n) return c;
-			return null;
-		}
-
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HideInInspector : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
 }

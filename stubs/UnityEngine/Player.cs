@@ -144,8 +144,6 @@ namespace UnityEngine
 		}
 		public static void SetInt(string key, int value) { Values[key] = value.ToString(CultureInfo.InvariantCulture); }
 
-		public static string GetString(string key) { string v; return Values.TryGetValue(key, out v) ? v : ""; }
-		public static void SetString(string key, string value) { Values[key] = value; }
 
 		public static void Save()
 		{
