@@ -229,14 +229,10 @@ namespace UnityEngine
 		// Engine components keep all their state; scripts keep their public fields, as Unity serializes.
 		static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
 		{
-			bool engine = from.GetType().Namespace == "UnityEngine";
 			for(Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach(FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if(f.DeclaringType == typeof(Component) || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
-					if(!engine && !f.IsPublic) continue;
-					f.SetValue(to, Remap(f.GetValue(from), map));
-				}
+					if(f.IsPublic || t.Namespace == "UnityEngine")
+						f.SetValue(to, Remap(f.GetValue(from), map));
 		}
 
 		static object Remap(object value, Dictionary<Object, Object> map)
