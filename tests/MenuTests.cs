@@ -99,25 +99,15 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J29_ToggleMusicFlipsTheSavedSettingAndTheToggle()
-	{
-		MainMenu mainMenu = LoadMainMenu();
-		PlayerPrefs.SetInt("music_on", 0);
-		mainMenu.DoButtonAction("ToggleMusic");
-		Assert.Equal(1, PlayerPrefs.GetInt("music_on"));
-		Assert.Equal(mainMenu.optionOn, mainMenu.musicToggleRenderer.sharedMaterial);
-		mainMenu.DoButtonAction("ToggleMusic");
-		Assert.Equal(0, PlayerPrefs.GetInt("music_on"));
-		Assert.Equal(mainMenu.optionOff, mainMenu.musicToggleRenderer.sharedMaterial);
-	}
-
-	[Fact]
-	public void ToggleMusic_TakesMusicAsOnWhenNothingIsSaved()
+	public void J29_ToggleMusicFlipsTheSavedSettingAndTheToggleFromOnByDefault()
 	{
 		MainMenu mainMenu = LoadMainMenu();
 		mainMenu.DoButtonAction("ToggleMusic");
 		Assert.Equal(0, PlayerPrefs.GetInt("music_on", 1));
 		Assert.Equal(mainMenu.optionOff, mainMenu.musicToggleRenderer.sharedMaterial);
+		mainMenu.DoButtonAction("ToggleMusic");
+		Assert.Equal(1, PlayerPrefs.GetInt("music_on"));
+		Assert.Equal(mainMenu.optionOn, mainMenu.musicToggleRenderer.sharedMaterial);
 	}
 
 	MainMenu LoadMainMenu()
