@@ -228,6 +228,7 @@ public class ImmigrantTests : GameTest
 			new GameObject("Border").AddComponent<BorderTriggerAnimation>().gameObject.AddComponent<Renderer>();
 		});
 		Baby baby = Born(s);
+		Object.Destroy(Born(s).gameObject);
 		Renderer border = ((BorderTriggerAnimation)Object.FindObjectOfType(typeof(BorderTriggerAnimation))).renderer;
 		Immigrant i = s.immigrants[0];
 		TruckScene.Enter(s.cargo, i);

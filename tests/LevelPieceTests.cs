@@ -117,6 +117,7 @@ public class LevelPieceTests : GameTest
 			ship.cargos = crates;
 		});
 		Player.Step();
+		float drag = s.truck.rigidbody.drag;
 		TruckScene.Enter(ship, crates[0].transform);
 		Player.Run(1.28f);
 		Assert.Equal(ship.transform, crates[0].transform.parent);
@@ -137,6 +138,8 @@ public class LevelPieceTests : GameTest
 		rb.velocity = new Vector3(6f, -5f, 2f);
 		TruckScene.Enter(ship, chute);
 		Assert.Equal(new Vector3(6f, 0f, 2f), rb.velocity);
+		Player.Run(2f);
+		Assert.Equal(drag, s.truck.rigidbody.drag);
 	}
 
 	static GameObject Piece(string tag, Vector3 position, float angle)

@@ -75,7 +75,9 @@ public class ServerLevelCrashTests : GameTest, IDisposable
 		string downloaded = Application.persistentDataPath + "/downloaded", cache = Application.persistentDataPath + "/cache";
 		Directory.CreateDirectory(cache);
 		File.WriteAllText(downloaded + "/old.txt", "");
-		Assert.Equal(3, Run(0).Item1.Count);
+		File.WriteAllText(Path.Combine(served, "buckets.txt"), "b\n");
+		File.WriteAllText(Path.Combine(served, "b.txt"), "b1\nb2\n");
+		Assert.Equal(new[] { "b1", "b2" }, Run(0).Item1);
 		Assert.True(Directory.Exists(cache));
 		Player.Press(KeyCode.Backspace);
 		Player.Step();

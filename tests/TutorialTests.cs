@@ -212,8 +212,8 @@ public class TutorialTests : GameTest
 		Assert.Same(twice, thumbs[0].GetComponent<Animation>().clip);
 		Assert.Same(regular, thumbs[1].GetComponent<Animation>().clip);
 
-		s.level.gameRunning = true;
-		Player.Run(0.6f);
+		s.countdown.StartCountdown();
+		Player.Run(2.9f);
 		Assert.Same(twice, thumbs[1].GetComponent<Animation>().clip);
 		Assert.InRange(thumbs[1].renderer.material.color.a, 0f, 0.95f);
 		Player.Run(0.3f);

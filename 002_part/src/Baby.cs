@@ -70,12 +70,13 @@ public class Baby : Immigrant {
 	
 	
 	/// <summary>
-	/// Unsubscribes from the end-game event so a destroyed baby is not called back later.
+	/// Unsubscribes from the events so a destroyed baby is not called back later.
 	/// </summary>
 	void OnDestroy()
 	{
 		GameController.singleton.GameEndEvent -= new GameController.GameEndHandler(EndGameHandler);
 		GameData.SnuggleSwitchEvent -= SnuggleSwitchHandler;
+		LevelEditorController.LevelEditorModeEvent -= HandleLevelEditorModeChanged;
 
 		if(alive)
 		{

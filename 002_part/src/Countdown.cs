@@ -51,6 +51,7 @@ public class Countdown : MonoBehaviour
 		
 		// The level timer starts only when the countdown is done.
 		levelTimer.running = true;
+		Level.CurrentLevel().gameRunning = true;
 		
 		yield return null;
 	}

@@ -34,8 +34,12 @@ public class DropShip : MonoBehaviour
 
 		carRigidbody = CarUtil.singleton.GetComponent<Rigidbody>();
 
-		// Stores the car's drag so ResetRbDrag can restore it after 2 seconds.
-		oldRigidbodyDrag = carRigidbody.drag; // the drag from the car - take on it's drag settings
+		// Stores the car's drag so ResetRbDrag can restore it after 2 seconds; while a reset is
+		// pending the drag stored by the earlier drop is kept.
+		if(!IsInvoking("ResetRbDrag"))
+		{
+			oldRigidbodyDrag = carRigidbody.drag; // the drag from the car - take on it's drag settings
+		}
 		
 		cargo.transform.parent = null;
 		Rigidbody crb = cargo.GetComponent<Rigidbody>();

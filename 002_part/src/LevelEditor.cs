@@ -40,6 +40,7 @@ public class LevelEditor : MonoBehaviour
 	public void LoadPreviews(LevelBucket bucket)
 	{
 		SaveDir.onlineMode = 1;
+		SaveDir.onlineLevelEditorPreviewsLoaded = false;
 		StartCoroutine(DownloadBuckets(bucket));
 	}
 

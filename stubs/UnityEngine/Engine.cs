@@ -346,6 +346,11 @@ namespace UnityEngine
 			invokes.Add(new Invocation { owner = owner, method = method, time = Time.time + delay, rate = rate });
 		}
 
+		internal static bool IsInvoking(MonoBehaviour owner, string method)
+		{
+			return invokes.Exists(i => ReferenceEquals(i.owner, owner) && i.method == method);
+		}
+
 		internal static void CancelInvoke(MonoBehaviour owner)
 		{
 			invokes.RemoveAll(i => ReferenceEquals(i.owner, owner));

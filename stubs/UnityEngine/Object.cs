@@ -206,6 +206,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Invoke(this, methodName, time, repeatRate); }
+		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 	}
 
 	public class Transform : Component, IEnumerable
