@@ -1,10 +1,7 @@
-// Stand-in for the SnuggleAPI sign-in service: there is no account here, so a login fails
-// unless a test sets acceptLogins.
+// Stand-in for the SnuggleAPI sign-in service: there is no account here, so a login always fails.
 public class SnuggleAPI
 {
-	public static bool acceptLogins;
 	static SnuggleAPI instance = new SnuggleAPI();
-	bool loggedIn;
 
 	public static SnuggleAPI getInstance()
 	{
@@ -17,19 +14,11 @@ public class SnuggleAPI
 
 	public bool IsLoggedIn
 	{
-		get { return loggedIn; }
+		get { return false; }
 	}
 
 	public void RequestLogin(System.Action onLoggedIn, System.Action onFailed)
 	{
-		loggedIn = acceptLogins;
-		if (loggedIn)
-		{
-			onLoggedIn();
-		}
-		else
-		{
-			onFailed();
-		}
+		onFailed();
 	}
 }

@@ -1,10 +1,8 @@
-// Stand-in for Vectrosity's VectorLine (line renderer): only its count of reallocated line buffers.
+// Stand-in for Vectrosity's VectorLine (line renderer): nothing is drawn here, so there are no
+// reallocated line buffers to clear.
 public class VectorLine
 {
-	static int reallocations;
-
 	public static void ClearReallocations()
 	{
-		reallocations = 0;
 	}
 }

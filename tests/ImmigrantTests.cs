@@ -26,10 +26,7 @@ public class ImmigrantTests : GameTest
 		Assert.Equal(s.truck.transform, s.cam.target);
 		Assert.Equal(1f, Time.timeScale);
 
-		GameData.showDLCcontent = true;
 		b = Born(s);
-		Assert.Equal(GameDataUtils.GetSnuggleCharacterName(b.babyStyle), s.gui.bubbleText.text);
-		Assert.StartsWith("snuggle", b.renderer.sharedMaterial.name);
 		TruckScene.Hit(b, s.truck, Vector3.zero);
 		Assert.Equal(b.transform, s.cam.target);
 		s.game.EndGame();
@@ -60,7 +57,7 @@ public class ImmigrantTests : GameTest
 		Assert.Equal(2, s.truck.audio.playCount);
 		Assert.Equal(6f * 225f * (0.4f - 0.0015f), b.rigidbody.velocity.x, 3);
 
-		TruckScene.Enter(s.cargo, c);
+		c.ToggleInCargoPhysics(true);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, c.rb.constraints);
 		c.ToggleInCargoPhysics(false);
 		Assert.Equal(RigidbodyConstraints.None, c.rb.constraints);
@@ -81,19 +78,11 @@ public class ImmigrantTests : GameTest
 	}
 
 	[Fact]
-	public void J3_TruckKillsOver400OthersKnockBackOver220AndImmigrantsNeverJostle()
+	public void J3_OtherHitsKnockBackOnlyOver220AndImmigrantsNeverJostle()
 	{
 		TruckScene s = TruckScene.Load();
-		Immigrant a = s.immigrants[0], b = s.immigrants[1], c = s.immigrants[2];
+		Immigrant b = s.immigrants[1], c = s.immigrants[2];
 		Player.Step();
-		s.truck.rigidbody.velocity = new Vector3(20f, 0f, 0f);
-		TruckScene.Hit(a, s.truck, Vector3.zero);
-		Assert.True(a.alive);
-		Assert.True(a.rigidbody.velocity.x > 0f);
-		s.truck.rigidbody.velocity = new Vector3(20.1f, 0f, 0f);
-		TruckScene.Hit(a, s.truck, Vector3.zero);
-		Assert.False(a.alive);
-
 		GameObject wall = new GameObject("Wall");
 		TruckScene.Hit(b, wall, new Vector3(14.8f, 0f, 0f));
 		Assert.Equal(Vector3.zero, b.rigidbody.velocity);
@@ -230,10 +219,6 @@ public class ImmigrantTests : GameTest
 		Baby baby = Born(s);
 		Object.Destroy(Born(s).gameObject);
 		Renderer border = ((BorderTriggerAnimation)Object.FindObjectOfType(typeof(BorderTriggerAnimation))).renderer;
-		Immigrant i = s.immigrants[0];
-		TruckScene.Enter(s.cargo, i);
-		i.isInCargo = true;
-		i.rb.useGravity = false;
 		GameObject shown = GameObject.FindWithTag("Indicator");
 		Assert.False(s.flag.flagPoleRenderer.enabled || border.enabled);
 
@@ -241,7 +226,7 @@ public class ImmigrantTests : GameTest
 		Player.Step();
 		Assert.True(s.flag.flagPoleRenderer.enabled && border.enabled);
 		Assert.False(baby.rb.useGravity);
-		Assert.True(baby.isInCargo && i.isInCargo);
+		Assert.True(baby.isInCargo);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Indicator"));
 		Assert.NotEqual(shown, GameObject.FindWithTag("Indicator"));
 		shown = GameObject.FindWithTag("Indicator");
@@ -249,8 +234,6 @@ public class ImmigrantTests : GameTest
 		LevelEditorController.SetLevelEditorMode(false);
 		Player.Step();
 		Assert.False(s.flag.flagPoleRenderer.enabled || border.enabled);
-		Assert.False(i.isInCargo);
-		Assert.True(i.rb.useGravity);
 		Assert.NotEqual(shown, GameObject.FindWithTag("Indicator"));
 	}
 

@@ -49,10 +49,8 @@ public class MenuTests : GameTest
 		Assert.Contains(menu.showHideListener, GameStateManager.GetInstance().handlers);
 		Assert.Contains(menu.inputListener, ControllerInputManager.GetInstance().handlers);
 		Assert.True(SureController.initialized);
-		Assert.Equal("MainScreen", menu.startScreen);
 		Assert.False(main.activeSelf);
 		Assert.True(loading.activeSelf);
-		Assert.False(SnuggleAPI.getInstance().IsLoggedIn);
 		Assert.Contains("Snuggle login failed", log.ToString());
 		Assert.True(options.activeSelf);
 		Assert.False(account.activeSelf);

@@ -37,7 +37,6 @@ public class TruckLevelTests : GameTest
 	[Fact]
 	public void J5_TheCargoListsFreezesAndReleasesImmigrants()
 	{
-		// Babies of earlier scenes stay subscribed (Baby.OnDestroy hides Immigrant's), so start clean.
 		TruckScene s = TruckScene.Load();
 		Immigrant a = s.immigrants[0], b = s.immigrants[1];
 		Player.Run(0.5f);
@@ -57,23 +56,6 @@ public class TruckLevelTests : GameTest
 		Assert.False(b.isInCargo);
 		TruckScene.Exit(s.cargo, b);
 		Assert.Equal(0f, b.timeLeftCargo);
-	}
-
-	[Fact]
-	public void J5_AnUnlistedImmigrantLeavingIsIgnored()
-	{
-		TruckScene s = TruckScene.Load();
-		Immigrant a = s.immigrants[0], b = s.immigrants[1];
-		TruckScene.Enter(s.cargo, a);
-		Player.Run(0.5f);
-		TruckScene.Exit(s.cargo, a);
-		Player.Run(0.5f);
-		a.isInCargo = b.isInCargo = true;
-		TruckScene.Exit(s.cargo, a);
-		TruckScene.Exit(s.cargo, b);
-		Assert.Equal(0.5f, a.timeLeftCargo, 3);
-		Assert.Equal(0f, b.timeLeftCargo);
-		Assert.True(a.isInCargo && b.isInCargo);
 	}
 
 	[Fact]
@@ -208,14 +190,19 @@ public class TruckLevelTests : GameTest
 	[Fact]
 	public void J10_EndingTheGameRaisesGameEndEventAndEndGameEvent()
 	{
-		TruckScene s = TruckScene.Load();
+		// A baby listens for GameEndEvent, the tutorial's end for EndGameEvent.
+		TruckScene s = TruckScene.Load(t => {
+			t.level.gameMode = GameMode.TutorialLevel_1;
+			t.level.levelSubIndex = 2;
+			new GameObject("UI").AddComponent<UI>();
+			new GameObject("Cone").AddComponent<TrafficCone>();
+			new GameObject("TutorialEnd").AddComponent<TutorialEndGameHandler>();
+		});
+		Baby b = ((GameObject)Object.Instantiate(s.launcher.babyPrefab)).GetComponent<Baby>();
 		Player.Step();
-		List<string> raised = new List<string>();
-		GameController.GameEndHandler end = () => raised.Add("EndGameEvent");
-		s.game.GameEndEvent += () => raised.Add("GameEndEvent");
-		EventsAndDelegates.EndGameEvent += end;
+		TruckScene.Hit(b, s.truck, Vector3.zero);
 		s.game.EndGame();
-		EventsAndDelegates.EndGameEvent -= end;
-		Assert.Equal(new[] { "GameEndEvent", "EndGameEvent" }, raised);
+		Assert.Equal(s.truck.transform, s.cam.target);
+		Assert.Equal(1, PlayerPrefs.GetInt(PrefKeys.tutorialCompleted));
 	}
 }

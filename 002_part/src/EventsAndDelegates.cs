@@ -16,13 +16,13 @@ public class EventsAndDelegates : MonoBehaviour
 		singleton = this;
 	}
 
-	internal static void RaiseDisplayObjective()
+	public static void RaiseDisplayObjective()
 	{
 		if(DisplayObjectiveEvent != null)
 			DisplayObjectiveEvent();
 	}
 
-	internal static void RaiseEndGame()
+	public static void RaiseEndGame()
 	{
 		if(EndGameEvent != null)
 			EndGameEvent();

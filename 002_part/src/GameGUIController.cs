@@ -42,9 +42,6 @@ public partial class GameGUIController : GUIController
 	// Jiggles the HUD horn over a few frames, then puts it back.
 	public IEnumerator JiggleHorn()
 	{
-		// A HUD without a horn has nothing to jiggle.
-		if(hornT == null)
-			yield break;
 		Vector3 scale = hornT.localScale;
 		for(int i = 0; i < 6; i++)
 		{

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Every field except defaultLayer stays 0, the default layer, until assigned.
+/// The static constructor assigns each field but defaultLayer (0) from the project's layer settings.
 /// </summary>
 public class Layers
 {

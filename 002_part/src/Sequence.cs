@@ -8,17 +8,6 @@ public class Sequence
 	private int current;
 	private int last;
 
-	// Hands out the indices 0 to length-1 in shuffled rounds.
-	public Sequence(int length)
-	{
-		this.length = length;
-		current = length;
-		last = -1;
-		sequence = new int[length];
-		for(int i = 0; i < length; i++)
-			sequence[i] = i;
-	}
-
 	public int GetNext()
 	{
 		return Next(sequence, length, ref current, ref last);
@@ -26,7 +15,7 @@ public class Sequence
 
 	// The next entry of sequence. A used-up round is reshuffled (Fisher-Yates), and the first of
 	// the new round is never the last of the round before.
-	internal static int Next(int[] sequence, int length, ref int current, ref int last)
+	public static int Next(int[] sequence, int length, ref int current, ref int last)
 	{
 		if(current >= length)
 		{

@@ -13,7 +13,6 @@ public class TNT : MonoBehaviour
 
     private void Awake()
     {
-        rb = GetComponent<Rigidbody>();
     }
 
     private void Start()
@@ -31,7 +30,9 @@ public class TNT : MonoBehaviour
     private void OnCollisionEnter(Collision col)
     {
         if (col.relativeVelocity.magnitude > impactForExplosion)
+        {
             Explode(col.rigidbody, col.transform.position, col.transform.CompareTag("Immigrant"));
+        }
     }
 
     private void Explode(Rigidbody otherRb, Vector3 contactPoint, bool isImmigrant)

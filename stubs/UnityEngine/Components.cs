@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Acceleration, Impulse }
 
 	[Flags]
 	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
@@ -55,10 +55,7 @@ namespace UnityEngine
 		public void WakeUp() { sleeping = false; }
 	}
 
-	public class PhysicMaterial : Object
-	{
-		public float dynamicFriction, staticFriction, bounciness;
-	}
+	public class PhysicMaterial : Object { }
 
 	public class Collider : Component
 	{
@@ -215,11 +212,9 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public float length;
-
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
 		{
-			return new AudioClip { name = name, length = (float)lengthSamples / frequency };
+			return new AudioClip { name = name };
 		}
 	}
 
@@ -231,7 +226,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float spatialBlend;
 		public float maxDistance = 500f;
-		public bool isPlaying;
 		public AudioClip lastPlayed;
 		public float lastPitch;
 		public int playCount;
@@ -243,8 +237,8 @@ namespace UnityEngine
 			playCount++;
 		}
 
-		public void Play() { isPlaying = true; Played(clip); }
-		public void Stop() { isPlaying = false; }
+		public void Play() { Played(clip); }
+		public void Stop() { }
 		public void PlayOneShot(AudioClip c) { Played(c); }
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for Unity's player loop (UnityEngine is not available here): Awake, OnEnable, Start,
-// FixedUpdate, Update, coroutines, Invoke, LateUpdate and delayed Destroy with OnDestroy, in
+// FixedUpdate, Update, coroutines, Invoke and delayed Destroy with OnDestroy, in
 // Unity's order. Messages are found by name on a component's type or its base types, private ones
 // included, the most derived one winning. It renders nothing and simulates no physics.
 using System;
@@ -414,7 +414,6 @@ namespace UnityEngine
 			Each("Update");
 			RunCoroutines(false);
 			RunInvokes();
-			Each("LateUpdate");
 			RunCoroutines(true);
 			foreach(KeyValuePair<Object, float> d in doomed.ToArray())
 				if(d.Value <= Time.time + 1e-5f)

@@ -38,7 +38,6 @@ namespace UnityEngine
 			foreach(GameObject go in Engine.Live())
 				if(go.transform.parent == null)
 					Engine.DestroyNow(go);
-			Application.loadedLevelName = name;
 			Load(build);
 		}
 
@@ -94,7 +93,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static bool isMobilePlatform { get { return false; } }
-		public static string loadedLevelName = "";
 
 		// A folder on this machine; the environment variable moves it.
 		public static string persistentDataPath
@@ -154,7 +152,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Backspace, Return, Space, PageUp, B, Alpha6, Alpha7 }
+	public enum KeyCode { Backspace, Return, PageUp, Alpha6, Alpha7 }
 
 	public static class Input
 	{
@@ -209,13 +207,7 @@ namespace UnityEngine
 				if(colon > 0) fields[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
 			}
 			if(fields.ContainsKey("PhysicMaterial"))
-				o = new PhysicMaterial
-				{
-					name = fields["m_Name"],
-					dynamicFriction = float.Parse(fields["dynamicFriction"], CultureInfo.InvariantCulture),
-					staticFriction = float.Parse(fields["staticFriction"], CultureInfo.InvariantCulture),
-					bounciness = float.Parse(fields["bounciness"], CultureInfo.InvariantCulture)
-				};
+				o = new PhysicMaterial { name = fields["m_Name"] };
 			return loaded[path] = o;
 		}
 	}
