@@ -42,7 +42,7 @@ public class LevelPieceTests : GameTest
 	}
 
 	[Fact]
-	public void J13_OtherLayersAndEntriesWhileRaisedDoNothing()
+	public void J13_OtherLayersAndEntriesWhileRaisedOrRisingDoNothing()
 	{
 		TruckScene s = Lifts();
 		TruckScene.Enter(lift, s.immigrants[0]);
@@ -51,10 +51,15 @@ public class LevelPieceTests : GameTest
 		Assert.Equal(0f, lift.transform.position.z + jump.transform.position.z);
 
 		TruckScene.Enter(lift, s.truck.transform);
-		Player.Run(0.3f);
+		TruckScene.Enter(jump, s.immigrants[0]);
+		Player.Run(0.1f);
+		TruckScene.Enter(lift, s.truck.transform);
+		TruckScene.Enter(jump, s.immigrants[0]);
+		Player.Run(0.2f);
 		TruckScene.Enter(lift, s.truck.transform);
 		Player.Run(2f);
 		Assert.InRange(lift.transform.position.z, 0.5f, 1.7f);
+		Assert.InRange(jump.transform.position.z, 0.5f, 1.7f);
 		TruckScene.Enter(lift, s.truck.transform);
 		Player.Run(0.5f);
 		Assert.InRange(lift.transform.position.z, -0.21f, 0f);

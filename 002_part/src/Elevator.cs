@@ -30,11 +30,12 @@ public class Elevator : MonoBehaviour
 	//This routine brings the plane platform up and down
 	IEnumerator raiseElevator()
 	{
-		// raised is set only after the top is reached and is cleared after the return.
+		// raised is set when the raise starts and is cleared after the return.
 		if(this.raised)
 		{
 		    yield break;
 		}
+		this.raised = true;
 	    Debug.Log("raising platform ");
 	    // Stops on the first frame at or past the target, so it can overshoot by one frame's step.
 	    while(elevator.transform.position.z < startHeight+heightDelta)
@@ -43,7 +44,6 @@ public class Elevator : MonoBehaviour
 	        yield return null;
 
 	    }
-	    this.raised = true;
 
 	    yield return new WaitForSeconds(2);
 

@@ -34,6 +34,8 @@ public class JumpPlatform : MonoBehaviour
 		{
 		    yield break;
 		}
+		// Stays true from the start of the raise until the platform is back at startHeight.
+		this.raised = true;
 
 	    while(platform.transform.position.z < startHeight+heightDelta)
 	    {
@@ -41,9 +43,6 @@ public class JumpPlatform : MonoBehaviour
 	        yield return null;
 
 	    }
-
-	    // Stays true from reaching the top until the platform is back at startHeight.
-	    this.raised = true;
 
 	    yield return new WaitForSeconds(2);
 
