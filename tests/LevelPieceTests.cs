@@ -171,7 +171,7 @@ public class LevelPieceTests : GameTest
 	}
 
 	[Fact]
-	public void J16_PlatformsGetExpandedBoxColliders()
+	public void J16_PlatformsGetExpandedBoxCollidersOnEveryPass()
 	{
 		GameObject flat = null, upright = null, cast = null;
 		CenterPointCollider center = null;
@@ -200,6 +200,11 @@ public class LevelPieceTests : GameTest
 		Assert.Equal(upright.transform.rotation, set[1].transform.rotation);
 		Assert.Equal(new Vector3(5f, 7f, 1f), center.col.size);
 		Assert.Equal(new Vector3(-1.5f, 2.5f, 0f), center.col.center);
+
+		BoxColliderCreator.singleton.GenerateColliders();
+		Assert.Equal(box, Assert.Single(flat.GetComponents<BoxCollider>()));
+		Assert.Equal(new Vector3(3f, 1f, 2f), box.size);
+		Assert.Equal(new Vector3(1.5f, 0f, 0f), box.center);
 	}
 
 	[Fact]
@@ -222,7 +227,10 @@ public class LevelPieceTests : GameTest
 		maker.GenerateColliders();
 		Player.Step();
 		Assert.False(bollider.transform.parent);
-		Assert.NotEqual(bollider, Assert.Single(Bolliders()));
+		BoxCollider again = Assert.Single(Bolliders());
+		Assert.NotEqual(bollider, again);
+		Assert.Equal(bollider.size, again.size);
+		Assert.Single(roof.GetComponents<BoxCollider>());
 	}
 
 	[Fact]

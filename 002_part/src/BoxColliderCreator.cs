@@ -104,8 +104,10 @@ public partial class BoxColliderCreator : MonoBehaviour
 			
 			foreach (GameObject obj in listOfCeilings) 
 			{	
-				//Add the box colliders to the BOX COLLIDER CONTAINER.
-				BoxCollider boxCollider = (BoxCollider)obj.AddComponent(typeof(BoxCollider));
+				//Add the box colliders to the BOX COLLIDER CONTAINER; a later pass reuses the one added before.
+				BoxCollider boxCollider = obj.GetComponent<BoxCollider>();
+				if( boxCollider == null )
+					boxCollider = (BoxCollider)obj.AddComponent(typeof(BoxCollider));
 				boxCollider.size = new Vector3 (1f, 1f, boxThickness);
 				Vector3 scale = boxCollider.transform.localScale + new Vector3 (-0.1f, -0.1f, boxThickness-0.2f);
 				scale.z = boxThickness;
@@ -164,8 +166,10 @@ public partial class BoxColliderCreator : MonoBehaviour
 			
 			foreach (GameObject obj in listOfPlatforms) 	
 			{	
-				//Add the box colliders to the BOX COLLIDER CONTAINER.
-				BoxCollider boxCollider = (BoxCollider)obj.AddComponent(typeof(BoxCollider));
+				//Add the box colliders to the BOX COLLIDER CONTAINER; a later pass reuses the one added before.
+				BoxCollider boxCollider = obj.GetComponent<BoxCollider>();
+				if( boxCollider == null )
+					boxCollider = (BoxCollider)obj.AddComponent(typeof(BoxCollider));
 				boxCollider.size = new Vector3 (1f, 1f, boxThickness);
 				boxCollider.center = new Vector3 (-0.0f, 0.0f, 0) / 2;
 				BoxCollider collider = boxCollider.GetComponent<BoxCollider>();
@@ -190,22 +194,22 @@ public partial class BoxColliderCreator : MonoBehaviour
 				bollider.isTrigger = false;
 				
 				// Expand collider to include parts on faces.
-				if( obj.transform.localEulerAngles.z == 0 )
+				if( Mathf.Approximately(obj.transform.localEulerAngles.z, 0) )
 				{
 					collider.size = new Vector3 (expandValue, collider.size.y, collider.size.z);
 					collider.center = new Vector3 (collider.center.x + expandValue / 2, collider.center.y, collider.center.z);
 				}
-				if( obj.transform.localEulerAngles.z == 90 )
+				if( Mathf.Approximately(obj.transform.localEulerAngles.z, 90) )
 				{
 					collider.size = new Vector3 (collider.size.x, expandValue, collider.size.z);
 					collider.center = new Vector3 (collider.center.x, collider.center.y - expandValue / 2, collider.center.z);
 				}
-				if( obj.transform.localEulerAngles.z == 180 )
+				if( Mathf.Approximately(obj.transform.localEulerAngles.z, 180) )
 				{
 					collider.size = new Vector3 (expandValue, collider.size.y, collider.size.z);
 					collider.center = new Vector3 (collider.center.x - expandValue / 2, collider.center.y, collider.center.z);
 				}
-				if( obj.transform.localEulerAngles.z == 270 )
+				if( Mathf.Approximately(obj.transform.localEulerAngles.z, 270) )
 				{
 					collider.size = new Vector3 (collider.size.x, expandValue, collider.size.z);
 					collider.center = new Vector3 (collider.center.x, collider.center.y + expandValue / 2, collider.center.z);
