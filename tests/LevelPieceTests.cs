@@ -295,16 +295,23 @@ public class LevelPieceTests : GameTest
 			hudBaby.gameObject.AddComponent<Renderer>();
 		});
 		Player.Step();
+		Immigrant baby = null;
+		s.launcher.BabyBornEvent += b => baby = b;
+		s.truck.transform.position = new Vector3(21f, 2f, 0f);
+		Player.Run(0.2f);
+		baby.rigidbody.isKinematic = true;
+		baby.transform.position = new Vector3(3f, 4f, 10f);
+		Player.Step();
 		GameObject icon = GameObject.FindWithTag("babyMarker");
 		Camera main = Camera.main;
 		Assert.Equal(snuggle, icon.renderer.sharedMaterial);
 		Assert.True(icon.renderer.enabled);
 		Assert.Equal(hud.ViewportToWorldPoint(main.WorldToViewportPoint(new Vector3(3f, 4f, 10f))), icon.transform.position);
-		Assert.Equal(Quaternion.Euler(0f, 0f, 270f), icon.transform.rotation);
+		Assert.Equal(Quaternion.Euler(0f, 0f, 90f), icon.transform.rotation);
 
-		icon.transform.position = new Vector3(3f, 4f, -40f);
-		Vector3 aside = hud.ViewportToWorldPoint(main.WorldToViewportPoint(icon.transform.position)) + new Vector3(-8f, 4f, 0f);
-		s.launcher.babyPrefab.GetComponent<Baby>().alive = false;
+		baby.transform.position = new Vector3(3f, 4f, -40f);
+		Vector3 aside = hud.ViewportToWorldPoint(main.WorldToViewportPoint(baby.transform.position)) + new Vector3(-8f, 4f, 0f);
+		baby.alive = false;
 		Player.Step();
 		Assert.Equal(aside, icon.transform.position);
 		Assert.False(icon.renderer.enabled);

@@ -68,14 +68,21 @@ public class BabyIndicator : MonoBehaviour
 		// early.
 		if(BabyLauncher.singleton == null) return;
 
-		immigrant = BabyLauncher.singleton.babyPrefab.GetComponent<Immigrant>();
+		// Follows the baby the launcher launches last, not the prefab.
+		BabyLauncher.singleton.BabyBornEvent -= HandleBabyBorn;
+		BabyLauncher.singleton.BabyBornEvent += HandleBabyBorn;
 
 		bi = Instantiate(babyIndicator) as GameObject;
 		// Scale is in HUD camera units.
 		bi.transform.localScale = new Vector3(28f, 28f, 28f);
 		bi.SetActive(true);
-		if(immigrant != null)
+		if(BabyLauncher.singleton.babyPrefab.GetComponent<Immigrant>() != null)
 			bi.renderer.sharedMaterial = indicatorBaby;
+	}
+
+	private void HandleBabyBorn(Immigrant baby)
+	{
+		immigrant = baby;
 	}
 	
 	void Update ()
@@ -91,9 +98,8 @@ public class BabyIndicator : MonoBehaviour
 			bi.renderer.enabled = false;
 		}
 		
-		// Maps the indicator from the main camera view onto the same viewport spot of the HUD
-		// camera.
-		Vector3 viewportPoint = mainCam.WorldToViewportPoint(bi.transform.position);
+		// Maps the baby from the main camera view onto the same viewport spot of the HUD camera.
+		Vector3 viewportPoint = mainCam.WorldToViewportPoint(immigrant.transform.position);
 		bi.transform.position = hudCamera.ViewportToWorldPoint(viewportPoint);
 		Quaternion rotQuat = Quaternion.LookRotation(mainCam.transform.position - transform.position, mainCam.transform.up);
 		Vector3 rot = rotQuat.eulerAngles;
