@@ -26,7 +26,15 @@ public class iTween : MonoBehaviour
 
 	public static void ScaleTo(GameObject target, Hashtable args)
 	{
-		// A new scale tween stops the running ones of the object (a punch too, as both set the scale).
+		// A new scale tween stops the running ones of the object (a punch too, as both set the scale);
+		// one that repeats a running scale tween is dropped.
+		foreach (iTween old in target.GetComponents<iTween>())
+		{
+			if (!old.punch && !old.done && old.end == (Vector3)args["scale"] && old.time == System.Convert.ToSingle(args["time"]) && old.oncomplete == args["oncomplete"] as string)
+			{
+				return;
+			}
+		}
 		foreach (iTween old in target.GetComponents<iTween>())
 		{
 			old.done = true;

@@ -55,10 +55,16 @@ public class TutorialTests : GameTest
 		Assert.Equal(new Vector3(1.5f, 0.3f, 1f), bubble.transform.localScale);
 
 		bubble.PopupBubble();
-		Player.Run(1.2f);
+		Player.Run(0.4f);
+		Assert.True(bubble.transform.localScale.x > 1.5f);
+		Player.Run(0.8f);
 		Assert.Equal(new Vector3(0.01f, 0.01f, 1f), bubble.transform.localScale);
 		UI.instance.DisplayObjectives();
-		Player.Run(1.1f);
+		bubble.transform.localScale = new Vector3(1.5f, 0.3f, 1f);
+		bubble.PopupBubble();
+		Player.Run(0.9f);
+		Assert.True(bubble.transform.localScale.x > 1f);
+		Player.Run(0.2f);
 		Assert.False(bubble.gameObject);
 	}
 

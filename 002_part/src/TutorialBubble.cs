@@ -76,9 +76,10 @@ public class TutorialBubble : MonoBehaviour
 	
 	void Update () 
 	{
-		// Overwrites the inspector value every frame.
+		// Overwrites the inspector value every frame; after the objective display the bubble no
+		// longer closes itself.
 		autoPopBubble = !powerupEvent;
-		if( !bubblePopped && Length.AreNumbersWithin (Time.time, timeOfBubblePopup, 0.5f) )
+		if( autoPopBubble && !bubblePopped && !Length.AreNumbersWithin (Time.time, timeOfBubblePopup, 0.5f) )
 		{
 			CloseBubble();
 		}
