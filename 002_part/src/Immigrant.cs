@@ -63,8 +63,8 @@ public class Immigrant : MonoBehaviour {
 			return;
 		}
 
-		// Either low speed or low spin counts as not moving, since the test is an OR.
-		if(alive && (rb.velocity.sqrMagnitude < 0.05f || rb.angularVelocity.sqrMagnitude < 0.05f))
+		// Only low speed together with low spin counts as not moving.
+		if(alive && (rb.velocity.sqrMagnitude < 0.05f && rb.angularVelocity.sqrMagnitude < 0.05f))
 		{
 			timeAliveAndNotMoving += updateTime - lastUpdateTime;
 		}else

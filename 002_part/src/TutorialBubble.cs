@@ -35,6 +35,11 @@ public class TutorialBubble : MonoBehaviour
 		powerupEvent = true;
 	}
 	
+	void OnDestroy()
+	{
+		EventsAndDelegates.DisplayObjectiveEvent -= PowerupEventHandler;
+	}
+	
 	void ApplyText()
 	{
 		// Mobile, or the editor override iPhone3, gets the mobile string. The BunnyMode string is

@@ -14,6 +14,11 @@ public class TutorialSingleBubble : MonoBehaviour
 		}
 	}
 	
+	void OnDestroy()
+	{
+		EventsAndDelegates.DisplayObjectiveEvent -= CloseBubble;
+	}
+	
 	void CloseBubble()
 	{
 		// The 1 s delay lets the closing scale finish first.
