@@ -7,8 +7,6 @@ public class BorderThemeManager : MonoBehaviour
 
 	void Awake()
 	{
-		// obName is unused; only the level theme picks the border material.
-		string obName = gameObject.name;
 		// Themes other than Forest and Desert keep the material set in the scene.
 		if(GameController.singleton.gameSettings.levelTheme == GameData.LevelTheme.Forest)
 		{

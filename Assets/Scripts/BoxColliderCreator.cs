@@ -109,8 +109,6 @@ public partial class BoxColliderCreator : MonoBehaviour
 				if( boxCollider == null )
 					boxCollider = (BoxCollider)obj.AddComponent(typeof(BoxCollider));
 				boxCollider.size = new Vector3 (1f, 1f, boxThickness);
-				Vector3 scale = boxCollider.transform.localScale + new Vector3 (-0.1f, -0.1f, boxThickness-0.2f);
-				scale.z = boxThickness;
 				boxCollider.center = new Vector3 (0.1f * boxCollider.transform.localScale.x, -0.1f * boxCollider.transform.localScale.y, 0) / 2;
 				//Box collider is second in the list on the ceiling platform, since I add the invisible collider first.
 				boxCollider.GetComponent<BoxCollider>().enabled = false;
@@ -123,13 +121,12 @@ public partial class BoxColliderCreator : MonoBehaviour
 			}
 			
 			ceilingColliderList = new List<BoxCollider>();
-			int idx = 0;
 			foreach (GameObject obj in listOfCeilings)
 			{
 				//Add the box colliders to the BOX COLLIDER CONTAINER.
 				GameObject newPlat = new GameObject();
 				newPlat.AddComponent<BoxCollider>();
-				BoxCollider bollider = (BoxCollider)newPlat.GetComponent<BoxCollider>();
+				BoxCollider bollider = newPlat.GetComponent<BoxCollider>();
 				
 				//Box collider is second in the list on the ceiling platform, since I add the invisible collider first.
 				BoxCollider collider = obj.GetComponent<BoxCollider>();
@@ -147,7 +144,6 @@ public partial class BoxColliderCreator : MonoBehaviour
 				newPlat.transform.parent = boxColliderCeilingContainer;
 				
 				ceilingColliderList.Add(bollider);
-				++idx;
 				
 				if( singleton.gameObject.GetComponent<BoxVsMeshCollider>() != null )
 				{
@@ -183,14 +179,13 @@ public partial class BoxColliderCreator : MonoBehaviour
 			}
 			
 			colliderList = new List<BoxCollider>();
-			int idx = 0;
 			foreach (GameObject obj in listOfPlatforms)
 			{
 				//Add the box colliders to the BOX COLLIDER CONTAINER.
 				GameObject newPlat = new GameObject();
 				newPlat.AddComponent<BoxCollider>();
-				BoxCollider bollider = (BoxCollider)newPlat.GetComponent<BoxCollider>();
-				BoxCollider collider = (BoxCollider)obj.GetComponent<BoxCollider>();
+				BoxCollider bollider = newPlat.GetComponent<BoxCollider>();
+				BoxCollider collider = obj.GetComponent<BoxCollider>();
 				bollider.isTrigger = false;
 				
 				// Expand collider to include parts on faces.
@@ -226,7 +221,6 @@ public partial class BoxColliderCreator : MonoBehaviour
 				newPlat.transform.parent = boxColliderContainer;
 				
 				colliderList.Add(bollider);
-				++idx;
 				
 				if( singleton.gameObject.GetComponent<BoxVsMeshCollider>() != null )
 				{
@@ -255,13 +249,11 @@ public partial class BoxColliderCreator : MonoBehaviour
 			return;
 		}
 		
-		int idx = 0;
 		foreach (BoxCollider collider in colliderList) 
 		{
 			GameObject parentObj = collider.gameObject.transform.parent.gameObject;
 			if( parentObj.layer == LayerMask.NameToLayer("NoCollision") )
 			{
-				idx++;
 				continue;
 			}
 			
@@ -286,7 +278,6 @@ public partial class BoxColliderCreator : MonoBehaviour
 				colliderList.RemoveAt(0);
 				colliderList.RemoveAt(0);
 			}
-			idx++;
 		}
 	}
 	

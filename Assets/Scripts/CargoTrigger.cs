@@ -103,8 +103,6 @@ public class CargoTrigger : MonoBehaviour
 				
 			}else
 			{
-				float diffX = immigrant.t.localPosition.x - 0f;
-				
 				float currentCargoZMin = cargoZMin * transform.localScale.z;
 				float currentCargoZMax = cargoZMax * transform.localScale.z;
 				

@@ -62,11 +62,10 @@ public class Flag : MonoBehaviour
     float flagHeightPerc = 0.7f;
 	public void RaiseFlag(float hitHeight)
 	{
-        // adjFlagTop is unused; the same value is recomputed on the next line.
         float adjFlagTop = flagTop - (flagBottom * (1f - flagHeightPerc));
         // New height is the hit height, but not below top minus 30% of bottom. E.g. top 50, bottom
         // 40 gives a floor of 38.
-        float newY = Mathf.Max(hitHeight, flagTop - (flagBottom * (1f - flagHeightPerc)));
+        float newY = Mathf.Max(hitHeight, adjFlagTop);
 		// The flag never goes down.
 		if(flagT.position.y >= newY)
 		{

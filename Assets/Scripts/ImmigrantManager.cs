@@ -161,9 +161,7 @@ public class ImmigrantManager : MonoBehaviour
 
 	private void UVChars()
 	{
-		// lerpCurve is unused; only lerpCurve2 picks the facing.
-		AnimationCurve lerpCurve = AnimationCurve.Linear(0f, 0.01f, 2.3f, 0.21f);
-		AnimationCurve lerpCurve2 = AnimationCurve.Linear(0f, 0.21f, 2.3f, 0.01f);
+		AnimationCurve lerpCurve = AnimationCurve.Linear(0f, 0.21f, 2.3f, 0.01f);
 		
 		Immigrant[] myImmigrants = GameObject.FindObjectsOfType(typeof(Immigrant)) as Immigrant[];
 		
@@ -172,7 +170,7 @@ public class ImmigrantManager : MonoBehaviour
 			{
 				// Time.time is past the curve end after 2.3 seconds, so the curve then returns
 				// 0.01 and the target is a 180 degree turn.
-				i.transform.rotation = Quaternion.Lerp(i.transform.rotation, lerpCurve2.Evaluate(Time.time) > 0.11f ? Quaternion.identity : Quaternion.Euler(0f, 180f, 0f), 0.8f);
+				i.transform.rotation = Quaternion.Lerp(i.transform.rotation, lerpCurve.Evaluate(Time.time) > 0.11f ? Quaternion.identity : Quaternion.Euler(0f, 180f, 0f), 0.8f);
 			}
 		}
 	
@@ -225,7 +223,6 @@ public class ImmigrantManager : MonoBehaviour
 					// Digits from the first material's name choose the material; the index is 4 or
 					// 5 by level.
 					int panShirtIdx = GameController.singleton.immigrantMats[0].name[4] - '0';
-					int lumShirtIdx = GameController.singleton.immigrantMats[0].name[5] - '0';
 					int bronyIdx = GameController.singleton.immigrantMats[0].name[4] - '0';
 					
 					// A single char digit is never above 9, so this always picks lumberMat.
@@ -233,7 +230,6 @@ public class ImmigrantManager : MonoBehaviour
 				}else{
 					
 					int panShirtIdx = GameController.singleton.immigrantMats[0].name[5] - '0';
-					int lumShirtIdx = GameController.singleton.immigrantMats[0].name[6] - '0';
 					int bronyIdx = GameController.singleton.immigrantMats[0].name[5] - '0';
 					
 					ChangeMat(panShirtIdx > 9 ? pandaMat : bronyIdx > 9 ? bronyMat : lumberMat, go.transform);

@@ -44,6 +44,6 @@ public class TutorialImmigrants : MonoBehaviour
 	
 	void ShowPressSpace ()
 	{
-		GameObject spawnedSpace = (GameObject)Instantiate(pressSpace, new Vector3(0.16f, -2, -2.57f), Quaternion.identity);
+		Instantiate(pressSpace, new Vector3(0.16f, -2, -2.57f), Quaternion.identity);
 	}
 }

@@ -22,7 +22,7 @@ public class TutorialTrigger : MonoBehaviour
 
     private void ShowPressSpace()
     {
-        GameObject spawnedSpace = (GameObject)Instantiate(pressSpace, new Vector3(0.16f, -2f, -2.57f), Quaternion.identity);
+        Instantiate(pressSpace, new Vector3(0.16f, -2f, -2.57f), Quaternion.identity);
     }
 
     private void PauseTime()
