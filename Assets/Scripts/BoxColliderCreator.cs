@@ -126,7 +126,7 @@ public partial class BoxColliderCreator : MonoBehaviour
 				//Add the box colliders to the BOX COLLIDER CONTAINER.
 				GameObject newPlat = new GameObject();
 				newPlat.AddComponent<BoxCollider>();
-				BoxCollider bollider = newPlat.GetComponent<BoxCollider>();
+				BoxCollider newPlatCollider = newPlat.GetComponent<BoxCollider>();
 				
 				//Box collider is second in the list on the ceiling platform, since I add the invisible collider first.
 				BoxCollider collider = obj.GetComponent<BoxCollider>();
@@ -134,16 +134,16 @@ public partial class BoxColliderCreator : MonoBehaviour
 				
 				Vector3 scale = obj.transform.localScale;
 				Vector3 scaleDiff = new Vector3 (collider.size.x/scale.x + 0.1f, collider.size.y/scale.y + 0.1f, boxThickness-0.05f);
-				bollider.size = scaleDiff;
-				bollider.center = new Vector3 (-0.5f-(0.05f/scale.x), -0.5f-(0.05f/scale.y), 0);
-				bollider.name = "Bollider";
+				newPlatCollider.size = scaleDiff;
+				newPlatCollider.center = new Vector3 (-0.5f-(0.05f/scale.x), -0.5f-(0.05f/scale.y), 0);
+				newPlatCollider.name = "Bollider";
 				
 				newPlat.transform.position = new Vector3 (obj.transform.position.x, obj.transform.position.y, obj.transform.position.z);
 				newPlat.transform.localScale = new Vector3 (scale.x, scale.y, 2);
 				newPlat.transform.rotation = obj.transform.rotation;
 				newPlat.transform.parent = boxColliderCeilingContainer;
 				
-				ceilingColliderList.Add(bollider);
+				ceilingColliderList.Add(newPlatCollider);
 				
 				if( singleton.gameObject.GetComponent<BoxVsMeshCollider>() != null )
 				{
@@ -184,9 +184,9 @@ public partial class BoxColliderCreator : MonoBehaviour
 				//Add the box colliders to the BOX COLLIDER CONTAINER.
 				GameObject newPlat = new GameObject();
 				newPlat.AddComponent<BoxCollider>();
-				BoxCollider bollider = newPlat.GetComponent<BoxCollider>();
+				BoxCollider newPlatCollider = newPlat.GetComponent<BoxCollider>();
 				BoxCollider collider = obj.GetComponent<BoxCollider>();
-				bollider.isTrigger = false;
+				newPlatCollider.isTrigger = false;
 				
 				// Expand collider to include parts on faces.
 				if( Mathf.Approximately(obj.transform.localEulerAngles.z, 0) )
@@ -211,16 +211,16 @@ public partial class BoxColliderCreator : MonoBehaviour
 				}
 				
 				Vector3 scaleDiff = new Vector3 (collider.size.x + 0.5f, collider.size.y + 0.5f, boxThickness);
-				bollider.size = scaleDiff;
-				bollider.center = new Vector3 (-0.05f, 0.05f, 0);
-				bollider.name = "Bollider";
+				newPlatCollider.size = scaleDiff;
+				newPlatCollider.center = new Vector3 (-0.05f, 0.05f, 0);
+				newPlatCollider.name = "Bollider";
 				
 				newPlat.transform.position = new Vector3 (obj.transform.position.x, obj.transform.position.y, obj.transform.position.z);
 				newPlat.transform.localScale = new Vector3 (1, 1, 2);
 				newPlat.transform.rotation = obj.transform.rotation;
 				newPlat.transform.parent = boxColliderContainer;
 				
-				colliderList.Add(bollider);
+				colliderList.Add(newPlatCollider);
 				
 				if( singleton.gameObject.GetComponent<BoxVsMeshCollider>() != null )
 				{

@@ -33,9 +33,9 @@ public class Countdown : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(beep1);
 			
 			// Each number is placed 0.6 higher than the one before and removed after 4 seconds.
-			GameObject gc = Instantiate(countdownNumberPrefabs[i-1], new Vector3(transform.position.x, (transform.position.y+((countdownNumberPrefabs.Length - i) * 0.6f)), transform.position.z), transform.rotation) as GameObject;
-			gc.transform.parent = transform;
-			Destroy(gc, 4f);
+			GameObject number = Instantiate(countdownNumberPrefabs[i-1], new Vector3(transform.position.x, (transform.position.y+((countdownNumberPrefabs.Length - i) * 0.6f)), transform.position.z), transform.rotation) as GameObject;
+			number.transform.parent = transform;
+			Destroy(number, 4f);
 			
 			yield return new WaitForSeconds(0.75f);
 		}

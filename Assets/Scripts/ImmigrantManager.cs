@@ -283,11 +283,11 @@ public class ImmigrantManager : MonoBehaviour
 		// Objects tagged Player are never counted as deaths.
 		if(immigrant.tag == "Player")return;
 		// Copied to a local so an unsubscribe during the call does not break it.
-		ImmigrantDiedHandler _ied1 = ImmigrantDiedEvent;
+		ImmigrantDiedHandler diedHandler = ImmigrantDiedEvent;
 		
 		// the immigrant being registered has not been caught
-		if(_ied1 != null){
-			_ied1(immigrant);
+		if(diedHandler != null){
+			diedHandler(immigrant);
 		}
 		
 		// Removes from one list only, so a caught one listed in both keeps a live entry here until
@@ -297,9 +297,9 @@ public class ImmigrantManager : MonoBehaviour
 		{
 			// Marks that a caught immigrant died, for the level's scoring.
 			GameController.level.caughtImmigrantDiedInCrash = true;
-			ImmigrantDiedHandler _ied2 = CaughtImmigrantDiedEvent;
-			if(_ied2 != null){
-				_ied2(immigrant);
+			ImmigrantDiedHandler caughtDiedHandler = CaughtImmigrantDiedEvent;
+			if(caughtDiedHandler != null){
+				caughtDiedHandler(immigrant);
 			
 			}
 			caughtImmigrants.Remove(immigrant);
@@ -326,8 +326,8 @@ public class ImmigrantManager : MonoBehaviour
 		if(forceCaught){
 
 			GameController.level.caughtImmigrantDiedInCrash = false;
-			ImmigrantCaughtHandler _ic1 = ImmigrantCaughtEvent;
-			if(_ic1 != null)_ic1(immigrant, false);
+			ImmigrantCaughtHandler caughtHandler = ImmigrantCaughtEvent;
+			if(caughtHandler != null)caughtHandler(immigrant, false);
 			if(caughtImmigrants.Contains(immigrant))
 			{
 				// already in cargo
@@ -339,8 +339,8 @@ public class ImmigrantManager : MonoBehaviour
 		}else{
 
 			GameController.level.caughtImmigrantDiedInCrash = false;
-			ImmigrantCaughtHandler _ic3 = ImmigrantCaughtEvent;
-			if(_ic3 != null)_ic3(immigrant, false);
+			ImmigrantCaughtHandler caughtHandler = ImmigrantCaughtEvent;
+			if(caughtHandler != null)caughtHandler(immigrant, false);
 			if(caughtImmigrants.Contains(immigrant))
 			{
 				// already in cargo

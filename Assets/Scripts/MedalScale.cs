@@ -3,15 +3,15 @@ using UnityEngine;
 public class MedalScale : MonoBehaviour 
 {
 	public GameObject[] medalPlanes;
-	int i = 0;
+	int numMedalsPresented = 0;
 	
 	void PresentMedal (GameObject medal)
 	{
 		// The first medal goes at x 2, y -4.7. Later ones go at x -3.5, with y rising 2.8 per
 		// medal, e.g. the second at -1.9.
-		medal.transform.position = new Vector3 (i == 0 ? 2 : -3.5f, -4.7f + ( i*2.8f ), -2.15f);
+		medal.transform.position = new Vector3 (numMedalsPresented == 0 ? 2 : -3.5f, -4.7f + ( numMedalsPresented*2.8f ), -2.15f);
 		medal.transform.localScale = new Vector3 (1, 1, 1);
-		i++;
+		numMedalsPresented++;
 	}
 	
 	void Update () 

@@ -7,7 +7,7 @@ public class ServerLevelCrashTester : MonoBehaviour
 	/// After this many completed runs, the next Backspace first deletes the downloaded and cache
 	/// folders and resets the count.
 	/// </summary>
-	private int numLevelsToLoadUntilClearSavedLevels = 2;
+	private int numRunsUntilClearSavedLevels = 2;
 	private int numTimesRun = 0;
 	
 	private bool testRunning = false;
@@ -26,7 +26,7 @@ public class ServerLevelCrashTester : MonoBehaviour
 		//After this many loads through, we will clear the server level files.
 		if(Input.GetKeyDown(KeyCode.Backspace))
 		{
-			if(numTimesRun >= numLevelsToLoadUntilClearSavedLevels)
+			if(numTimesRun >= numRunsUntilClearSavedLevels)
 			{
 				Debug.Log("clearing server levels at this node");
 				
