@@ -89,8 +89,8 @@ public class CargoTrigger : MonoBehaviour
 		bounds.extents = new Vector3(1.5f, 3f, 1f); // width, height, thickness of the cargo area collider
 		Vector3 cargoCenter = transform.position;
 		
-		// Looks only at layer 13 within 8.5 units of the cargo centre.
-		Collider[] cols = Physics.OverlapSphere(cargoCenter, 8.5f, (1 << 13));
+		// Looks only at the immigrant layer within 8.5 units of the cargo centre.
+		Collider[] cols = Physics.OverlapSphere(cargoCenter, 8.5f, (1 << Layers.immigrantLayer));
 		
 		foreach(Collider _c in cols)
 		{
@@ -110,10 +110,11 @@ public class CargoTrigger : MonoBehaviour
 				// 0.5 so they do not sink.
 				if(immigrant.t.position.x < cargoCenter.x && immigrant.t.localPosition.z > currentCargoZMin && immigrant.t.localPosition.z < currentCargoZMax){
 					immigrant.t.position = new Vector3(cargoCenter.x, immigrant.t.position.y + 0.5f, immigrant.t.position.z);
-					// The layer ends at 13 either way; the 0 is overwritten two lines below.
-					immigrant.gameObject.layer = 0;
+					// The layer ends as the immigrant layer either way; the default layer is overwritten
+					// two lines below.
+					immigrant.gameObject.layer = Layers.defaultLayer;
 					inCargoImmigrants.Add(immigrant);
-					immigrant.gameObject.layer = 13;
+					immigrant.gameObject.layer = Layers.immigrantLayer;
 				}
 				
 				// move on to next collider
